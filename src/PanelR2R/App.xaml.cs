@@ -41,7 +41,7 @@ namespace PanelR2R
                 LogManager.Log($"發生未被捕獲的例外: 配額不足無法處理此命令。: {ex.Message}", LogManager.LogLevel.Critical);
                 if(GlobalVariable.calibrationResult == 0)
                 {
-                    System.Windows.MessageBox.Show("Success, Thanks foe using.");
+                    System.Windows.MessageBox.Show("Success, Thanks for using.");
                     Environment.Exit(0);
                 }
                 else
