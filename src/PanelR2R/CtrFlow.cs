@@ -42,14 +42,10 @@ namespace PanelR2R
                 {
                     GlobalVariable.isCalibrationUsing = false;
                     GlobalVariable.messageState = 3;
-                    if (GlobalVariable.calibrationResult == 0)
-                    {
-                        CommonDialogWithTitleWindow.ShowCommonDialog("Calibration", "Success, Thanks for using.", "OK", "Cancel", Visibility.Collapsed);
-                    }
-                    else
-                    {
-                        CommonDialogWithTitleWindow.ShowCommonDialog("Calibration", string.Format("State code: {0}, \nplease contact an authorized service center for assistance.", GlobalVariable.calibrationResult), "OK", "Cancel", Visibility.Collapsed);
-                    }
+                    string _Content = GlobalVariable.calibrationResult == 0
+                        ? "Success, Thanks for using."
+                        : string.Format("State code: {0}, \nplease contact an authorized service center for assistance.", GlobalVariable.calibrationResult);
+                    CommonDialogWithTitleWindow.ShowCommonDialog("Calibration", _Content, "OK", "Cancel", Visibility.Collapsed);
                 });
             });
         }
