@@ -21,10 +21,11 @@ namespace PanelR2R
         private const int GWL_EXSTYLE = -20; // 視窗擴展樣式的索引
 
         // 使用靜態方法調用 Windows API 來修改視窗樣式
-        [DllImport("user32.dll")]
-        public static extern IntPtr GetWindowLongPtr(IntPtr hWnd, int nIndex);
+        // GetWindowLong/SetWindowLong 在 32 與 64 位元 user32 都有，擴展樣式只用 32 位元
+        [DllImport("user32.dll", EntryPoint = "GetWindowLong")]
+        public static extern int GetWindowLongPtr(IntPtr hWnd, int nIndex);
 
-        [DllImport("user32.dll")]
+        [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
         public static extern IntPtr SetWindowLongPtr(IntPtr hWnd, int nIndex, IntPtr dwNewLong);
 
         // 提供靜態方法來獲取 dialogWindow 實例的單例
