@@ -22,11 +22,11 @@ namespace PanelR2R
 
         // 使用靜態方法調用 Windows API 來修改視窗樣式
         // GetWindowLong/SetWindowLong 在 32 與 64 位元 user32 都有，擴展樣式只用 32 位元
-        [DllImport("user32.dll", EntryPoint = "GetWindowLong")]
-        public static extern int GetWindowLongPtr(IntPtr hWnd, int nIndex);
+        [DllImport("user32.dll")]
+        public static extern int GetWindowLong(IntPtr hWnd, int nIndex);
 
-        [DllImport("user32.dll", EntryPoint = "SetWindowLong")]
-        public static extern IntPtr SetWindowLongPtr(IntPtr hWnd, int nIndex, IntPtr dwNewLong);
+        [DllImport("user32.dll")]
+        public static extern IntPtr SetWindowLong(IntPtr hWnd, int nIndex, IntPtr dwNewLong);
 
         // 提供靜態方法來獲取 dialogWindow 實例的單例
         public static CommonDialogWithTitleWindow getInstance()
@@ -55,11 +55,11 @@ namespace PanelR2R
             var helper = new WindowInteropHelper(this);
             // The tool-window bit is ORed into the existing extended styles, which keeps the
             // dialog off the taskbar and out of Alt+Tab.
-            int exStyle = (int)GetWindowLongPtr(helper.Handle, GWL_EXSTYLE);
+            int exStyle = GetWindowLong(helper.Handle, GWL_EXSTYLE);
 
             // 修改視窗樣式
             exStyle |= WS_EX_TOOLWINDOW;
-            SetWindowLongPtr(helper.Handle, GWL_EXSTYLE, (IntPtr)exStyle);
+            SetWindowLong(helper.Handle, GWL_EXSTYLE, (IntPtr)exStyle);
 
             // 設定窗口大小
             if (Application.Current.MainWindow.WindowState == WindowState.Maximized)
